@@ -1,0 +1,21 @@
+using System;
+[System.Serializable]
+public class GameMusic : UnityEngine.MonoBehaviour
+{
+    public GameMusic()
+    {
+    }
+
+    public void Awake()
+    {
+        // Removing the menu track leaves one music object. The lookup is by object name.
+        UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("MenuMusic");
+        if ((UnityEngine.Object)gameObject)
+        {
+            UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+        }
+
+        // Keeps the game music playing across scene loads.
+        UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)base.@gameObject);
+    }
+}

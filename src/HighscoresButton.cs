@@ -1,0 +1,34 @@
+using System;
+[System.Serializable]
+public class HighscoresButton : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.AudioClip buttonSound;
+    public UnityEngine.GameObject Highscores;
+    public HighscoresButton()
+    {
+    }
+
+    public void Start()
+    {
+    }
+
+    public void Update()
+    {
+    }
+
+    public void OnMouseDown()
+    {
+        // Acts only while this object is named Highscores, and it needs an AudioSource.
+        if (((UnityEngine.Object)this).@name == "Highscores")
+        {
+            base.audio.PlayOneShot((UnityEngine.AudioClip)buttonSound);
+            ((UnityEngine.GameObject)this.Highscores).SetActive(true);
+            // Destroys the menu music object if one exists. A missing object is skipped.
+            UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("MenuMusic");
+            if ((UnityEngine.Object)gameObject)
+            {
+                UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+[System.Serializable]
+public class HoverText : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.Color color;
+    public float scroll;
+    public float duration;
+    public float alpha;
+    public HoverText()
+    {
+        this.color = new UnityEngine.Color(0.8f, 0.8f, (float)0);
+        this.scroll = 0.05f;
+        this.duration = 1.5f;
+    }
+
+    public void Start()
+    {
+        ((UnityEngine.Material)((UnityEngine.Component)this).guiText.material).color = (UnityEngine.Color)this.color;
+        // Alpha falls from 1 by deltaTime/duration, so the popup fades out over 1.5 s.
+        this.alpha = (float)1;
+    }
+
+    public void Update()
+    {
+        if ((float)this.alpha > 0)
+        {
+            // Rises 0.05 viewport units per second, which is about 0.075 over its life. With
+            // timeScale 0, deltaTime is 0 and the popup stays still.
+            float num = (float)((UnityEngine.Component)this).transform.position.y + (float)((float)((float)this.scroll * UnityEngine.Time.deltaTime));
+            UnityEngine.Vector3 vector = (UnityEngine.Vector3)((UnityEngine.Component)this).transform.position;
+            vector.y = num;
+            ((UnityEngine.Component)this).transform.position = vector;
+            this.alpha = (float)((float)this.alpha - ((float)(UnityEngine.Time.deltaTime / (float)this.duration)));
+            UnityEngine.Color fadedColor = (UnityEngine.Color)((UnityEngine.Material)((UnityEngine.Component)this).guiText.material).color;
+            fadedColor.a = this.alpha;
+            ((UnityEngine.Material)((UnityEngine.Component)this).guiText.material).color = fadedColor;
+        }
+        else
+        {
+            // The popup destroys itself once fully faded.
+            UnityEngine.Object.Destroy((UnityEngine.Object)base.@gameObject);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+[System.Serializable]
+public class Play : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.AudioClip buttonSound;
+    public Play()
+    {
+    }
+
+    public void Start()
+    {
+    }
+
+    public void Update()
+    {
+    }
+
+    public void OnMouseDown()
+    {
+        if (((UnityEngine.Object)this).@name == "Play")
+        {
+            base.audio.PlayOneShot((UnityEngine.AudioClip)buttonSound);
+            // LoadLevel takes effect at the end of the frame, so the resets below apply before the
+            // new scene runs.
+            UnityEngine.Application.LoadLevel((int)1);
+            // Starts level 1 with three balls, no extras, zero score and the multiplier at 1.
+            global::Score.@level = (int)1;
+            global::Score.@balls = (int)3;
+            global::Score.@extraBalls = (int)0;
+            global::Score.@currentScore = (int)0;
+            global::Score.@scoreMultiplier = (int)1;
+            UnityEngine.Time.timeScale = 1f;
+        }
+    }
+}

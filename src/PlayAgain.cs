@@ -1,0 +1,37 @@
+using System;
+[System.Serializable]
+public class PlayAgain : UnityEngine.MonoBehaviour
+{
+    public PlayAgain()
+    {
+    }
+
+    public void Start()
+    {
+    }
+
+    public void Update()
+    {
+    }
+
+    public void OnMouseDown()
+    {
+        if (((UnityEngine.Object)this).@name == "Play again")
+        {
+            // Scene 0 and level 0 go together. The static state is reset as in Play.
+            UnityEngine.Application.LoadLevel((int)0);
+            global::Score.@level = (int)0;
+            global::Score.@balls = (int)3;
+            global::Score.@extraBalls = (int)0;
+            global::Score.@currentScore = (int)0;
+            global::Score.@scoreMultiplier = (int)1;
+            UnityEngine.Time.timeScale = 1f;
+            // Destroys the menu music object if one exists. A missing object is skipped.
+            UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("MenuMusic");
+            if ((UnityEngine.Object)gameObject)
+            {
+                UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+            }
+        }
+    }
+}
