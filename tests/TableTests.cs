@@ -1,0 +1,423 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class TableTests : SceneTest
+{
+    private static readonly Color[] blockColors = { new Color(0.25f, 0.95f, 0.25f), new Color(0.25f, 0.75f, 0.25f), new Color(0.25f, 0.55f, 0.25f) };
+
+    private static void Flip(Vector3 pointer, params MonoBehaviour[] flippers)
+    {
+        Input.mousePosition = pointer;
+        foreach (MonoBehaviour flipper in flippers)
+        {
+            flipper.gameObject.SendMessage("Update");
+        }
+    }
+
+    private static HingeJoint Flipper<T>(string name) where T : MonoBehaviour, new()
+    {
+        HingeJoint hinge = Make<HingeJoint>(name);
+        hinge.gameObject.AddComponent<T>();
+        hinge.gameObject.SendMessage("Awake");
+        hinge.gameObject.SendMessage("Start");
+        return hinge;
+    }
+
+    [Fact]
+    public void TheFlipperOnThePointersHalfRisesWhileTheButtonIsHeld()
+    {
+        Screen.width = 800;
+        HingeJoint left = Flipper<FlipperLeft>("Left flipper");
+        HingeJoint right = Flipper<FlipperRight>("Right flipper");
+        Assert.True(left.useSpring && right.useSpring);
+        MonoBehaviour[] flippers = { left.GetComponent(typeof(FlipperLeft)) as MonoBehaviour, right.GetComponent(typeof(FlipperRight)) as MonoBehaviour };
+
+        Input.heldMouseButtons.Add(0);
+        Flip(new Vector3(100f, 50f, 0f), flippers);
+        Assert.Equal((45f, 10f, 1f), (left.spring.targetPosition, left.spring.spring, left.spring.damper));
+        Assert.True(left.useLimits);
+        Assert.Equal((0f, 45f), (left.limits.min, left.limits.max));
+        Assert.Equal(0f, right.spring.targetPosition);
+
+        Flip(new Vector3(700f, 50f, 0f), flippers);
+        Assert.Equal((0f, 45f), (left.spring.targetPosition, right.spring.targetPosition));
+
+        Input.heldMouseButtons.Clear();
+        Flip(new Vector3(700f, 50f, 0f), flippers);
+        Assert.Equal((0f, 0f), (left.spring.targetPosition, right.spring.targetPosition));
+    }
+
+    [Fact]
+    public void FireButtonsWorkFromEitherHalfAndTheMiddleKeepsTheSprings()
+    {
+        Screen.width = 800;
+        HingeJoint left = Flipper<FlipperLeft>("Left flipper");
+        HingeJoint right = Flipper<FlipperRight>("Right flipper");
+        MonoBehaviour[] flippers = { left.GetComponent(typeof(FlipperLeft)) as MonoBehaviour, right.GetComponent(typeof(FlipperRight)) as MonoBehaviour };
+
+        Input.heldButtons.Add("Fire1");
+        Flip(new Vector3(700f, 50f, 0f), flippers);
+        Assert.Equal((45f, 0f), (left.spring.targetPosition, right.spring.targetPosition));
+
+        Input.heldButtons.Clear();
+        Input.heldButtons.Add("Fire2");
+        Flip(new Vector3(100f, 50f, 0f), flippers);
+        Assert.Equal((0f, 45f), (left.spring.targetPosition, right.spring.targetPosition));
+
+        Input.heldButtons.Clear();
+        Flip(new Vector3(400f, 50f, 0f), flippers);
+        Assert.Equal((0f, 45f), (left.spring.targetPosition, right.spring.targetPosition));
+    }
+
+    [Fact]
+    public void TheBallSoundsOnlyAgainstBordersAndFlippers()
+    {
+        BallBounce ball = Make<BallBounce>("Ball");
+        AudioSource audio = ball.gameObject.AddComponent<AudioSource>();
+        ball.bounceSound = new AudioClip();
+        ball.flipperBounceSound = new AudioClip();
+
+        foreach (string tag in new[] { "Borders", "Flippers", "Score" })
+        {
+            ball.gameObject.SendMessage("OnCollisionEnter", HitBy(tag));
+        }
+
+        Assert.Equal(new[] { ball.bounceSound, ball.flipperBounceSound }, audio.played);
+    }
+
+    private static Transform Popup()
+    {
+        GameObject popup = new GameObject("Popup") { prefab = true };
+        popup.AddComponent<GUIText>();
+        return popup.transform;
+    }
+
+    private static T Block<T>(Vector3 position) where T : MonoBehaviour, new()
+    {
+        Make<Camera>("Camera").gameObject.tag = "MainCamera";
+        T block = Make<T>("Block");
+        block.gameObject.tag = "Score";
+        block.transform.position = position;
+        block.gameObject.AddComponent<AudioSource>();
+        block.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+        return block;
+    }
+
+    private static Hit HitBlock(Vector3 position)
+    {
+        Hit hit = Block<Hit>(position);
+        hit.gameObject.AddComponent<Renderer>();
+        hit.ptsPrefab = Popup();
+        hit.contactSound1 = new AudioClip();
+        hit.contactSound2 = new AudioClip();
+        hit.contactSound3 = new AudioClip();
+        hit.condition1 = new GameObject("Condition 1");
+        hit.condition2 = new GameObject("Condition 2");
+        hit.condition3 = new GameObject("Condition 3");
+        hit.gameObject.SendMessage("Start");
+        return hit;
+    }
+
+    private static GUIText TakePopup()
+    {
+        GameObject popup = GameObject.Find("Popup");
+        Object.Destroy(popup);
+        return (GUIText)popup.GetComponent(typeof(GUIText));
+    }
+
+    [Fact]
+    public void ABlockShowsItsConditionScoresEachHitAndFallsAfterTheThird()
+    {
+        Hit hit = HitBlock(new Vector3(2f, -1f, 0f));
+        AudioClip[] sounds = { hit.contactSound1, hit.contactSound2, hit.contactSound3 };
+
+        while (hit.rigidbody.isKinematic)
+        {
+            hit.gameObject.SendMessage("Update");
+            bool[] shown = { hit.condition1.activeSelf, hit.condition2.activeSelf, hit.condition3.activeSelf };
+            Assert.Single(shown, true);
+            int condition = System.Array.IndexOf(shown, true) + 1;
+            Assert.Equal(blockColors[condition - 1], hit.renderer.material.color);
+            int before = Score.currentScore;
+
+            hit.gameObject.SendMessage("OnCollisionEnter", HitBy(condition == 2 ? "ExtraBall" : "Ball"));
+
+            Assert.Equal(sounds[condition - 1], hit.audio.played.Last());
+            Assert.Equal(before + 10 * condition, Score.currentScore);
+            GUIText popup = TakePopup();
+            Assert.Equal((10 * condition).ToString(), popup.text);
+            Assert.Equal((0.95f, 0.05f), (popup.transform.position.x, popup.transform.position.y));
+            Assert.True(condition == 3 || hit.rigidbody.isKinematic);
+        }
+
+        Assert.Equal(11, hit.gameObject.layer);
+        Assert.Equal((0f, 0f, -100f), (hit.rigidbody.force.x, hit.rigidbody.force.y, hit.rigidbody.force.z));
+    }
+
+    [Fact]
+    public void ABlockStartsAtEachConditionFromOneToThree()
+    {
+        Hit hit = HitBlock(new Vector3(0.5f, 0.5f, 0f));
+        bool[] seen = new bool[3];
+
+        for (int start = 0; start < 60; start++)
+        {
+            hit.gameObject.SendMessage("Start");
+            hit.gameObject.SendMessage("Update");
+            seen[System.Array.IndexOf(new[] { hit.condition1.activeSelf, hit.condition2.activeSelf, hit.condition3.activeSelf }, true)] = true;
+        }
+
+        Assert.Equal(new[] { true, true, true }, seen);
+    }
+
+    [Fact]
+    public void BlocksAndPowerUpsIgnoreWhatIsNotABall()
+    {
+        Hit hit = HitBlock(new Vector3(0.5f, 0.5f, 0f));
+        HitExtraBall extraBall = Block<HitExtraBall>(new Vector3(0.5f, 0.5f, 0f));
+        HitMultiBall multiBall = Block<HitMultiBall>(new Vector3(0.5f, 0.5f, 0f));
+        HitScoreMultiplier2x multiplier = Block<HitScoreMultiplier2x>(new Vector3(0.5f, 0.5f, 0f));
+        HitIndestructible indestructible = Block<HitIndestructible>(new Vector3(0.5f, 0.5f, 0f));
+
+        foreach (MonoBehaviour block in new MonoBehaviour[] { hit, extraBall, multiBall, multiplier, indestructible })
+        {
+            block.gameObject.SendMessage("OnCollisionEnter", HitBy("Borders"));
+            Assert.Empty(block.audio.played);
+            Assert.True(block.rigidbody.isKinematic);
+        }
+
+        Assert.Equal((0, 3, 0, 1), (Score.currentScore, Score.balls, Score.extraBalls, Score.scoreMultiplier));
+        Assert.Null(GameObject.Find("Popup"));
+    }
+
+    private static void AssertFallen(MonoBehaviour powerUp, AudioClip sound, string text)
+    {
+        Assert.Equal(new[] { sound }, powerUp.audio.played);
+        Assert.Equal(text, TakePopup().text);
+        Assert.Equal(11, powerUp.gameObject.layer);
+        Assert.False(powerUp.rigidbody.isKinematic);
+        Assert.Equal(-100f, powerUp.rigidbody.force.z);
+    }
+
+    [Fact]
+    public void TheExtraBallPowerUpGivesABall()
+    {
+        HitExtraBall powerUp = Block<HitExtraBall>(new Vector3(0.5f, 0.5f, 0f));
+        powerUp.ptsPrefab = Popup();
+        powerUp.contactSound = new AudioClip();
+
+        powerUp.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
+
+        AssertFallen(powerUp, powerUp.contactSound, "EXTRA BALL!");
+        Assert.Equal(4, Score.balls);
+    }
+
+    [Fact]
+    public void TheMultiBallPowerUpPutsAnExtraBallOnTheTable()
+    {
+        HitMultiBall powerUp = Block<HitMultiBall>(new Vector3(0.5f, 0.5f, 0f));
+        powerUp.ptsPrefab = Popup();
+        powerUp.contactSound = new AudioClip();
+        powerUp.ball = new GameObject("Extra ball") { tag = "ExtraBall", prefab = true };
+        powerUp.ballSpawn = new GameObject("Ball spawn").transform;
+        powerUp.ballSpawn.position = new Vector3(1f, 2f, 3f);
+
+        powerUp.gameObject.SendMessage("OnCollisionEnter", HitBy("ExtraBall"));
+
+        AssertFallen(powerUp, powerUp.contactSound, "MULTIBALL!");
+        Assert.Equal(1, Score.extraBalls);
+        GameObject[] balls = GameObject.FindGameObjectsWithTag("ExtraBall").Where(b => b.name == "Extra ball").ToArray();
+        Assert.Single(balls);
+        Assert.Equal((1f, 2f, 3f), (balls[0].transform.position.x, balls[0].transform.position.y, balls[0].transform.position.z));
+    }
+
+    [Fact]
+    public void TheMultiplierPowerUpDoublesLaterBlockScores()
+    {
+        HitScoreMultiplier2x powerUp = Block<HitScoreMultiplier2x>(new Vector3(0.5f, 0.5f, 0f));
+        powerUp.ptsPrefab = Popup();
+        powerUp.contactSound = new AudioClip();
+        Hit hit = HitBlock(new Vector3(0.5f, 0.5f, 0f));
+
+        powerUp.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
+        AssertFallen(powerUp, powerUp.contactSound, "SCORE MULTIPLIER X2");
+        Assert.Equal((2, 0), (Score.scoreMultiplier, Score.currentScore));
+
+        hit.gameObject.SendMessage("Update");
+        int condition = hit.condition1.activeSelf ? 1 : hit.condition2.activeSelf ? 2 : 3;
+        hit.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
+        Assert.Equal(20 * condition, Score.currentScore);
+        Assert.Equal("2x" + 10 * condition, TakePopup().text);
+    }
+
+    [Fact]
+    public void TheIndestructibleBlockOnlySounds()
+    {
+        HitIndestructible block = Block<HitIndestructible>(new Vector3(0.5f, 0.5f, 0f));
+        block.contactSound1 = new AudioClip();
+
+        block.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
+
+        Assert.Equal(new[] { block.contactSound1 }, block.audio.played);
+        Assert.Equal(0, Score.currentScore);
+        Assert.True(block.rigidbody.isKinematic);
+        Assert.Equal(0, block.gameObject.layer);
+    }
+
+    private static void AssertRisesFadesAndGoes<T>() where T : MonoBehaviour, new()
+    {
+        GUIText text = Make<GUIText>("Popup");
+        text.gameObject.AddComponent<T>();
+        text.gameObject.SendMessage("Start");
+        Assert.Equal((0.8f, 0.8f, 0f, 1f), (text.material.color.r, text.material.color.g, text.material.color.b, text.material.color.a));
+
+        Time.unscaledDeltaTime = 0.5f;
+        text.gameObject.SendMessage("Update");
+        Assert.Equal(0.025f, text.transform.position.y, 5);
+        Assert.Equal(2f / 3f, text.material.color.a, 5);
+
+        Time.unscaledDeltaTime = 1.5f;
+        text.gameObject.SendMessage("Update");
+        Assert.True(text.gameObject);
+        text.gameObject.SendMessage("Update");
+        Assert.False(text.gameObject);
+    }
+
+    [Fact]
+    public void PopupsRiseFadeAndGo()
+    {
+        AssertRisesFadesAndGoes<HoverText>();
+        AssertRisesFadesAndGoes<HoverTextPowerUp>();
+    }
+
+    [Fact]
+    public void APopupHoldsStillWhileTheGameIsPaused()
+    {
+        GUIText text = Make<GUIText>("Points");
+        text.gameObject.AddComponent<HoverText>();
+        text.gameObject.SendMessage("Start");
+        Time.timeScale = 0f;
+        Time.unscaledDeltaTime = 0.5f;
+
+        text.gameObject.SendMessage("Update");
+
+        Assert.Equal((0f, 1f), (text.transform.position.y, text.material.color.a));
+    }
+
+    private static ObjectDestroyer Drain()
+    {
+        ObjectDestroyer drain = Make<ObjectDestroyer>("Drain");
+        drain.gameObject.AddComponent<AudioSource>();
+        drain.removeBallSound = new AudioClip();
+        drain.ball = new GameObject("Ball") { tag = "Ball", prefab = true };
+        drain.ballSpawn = new GameObject("Ball spawn").transform;
+        drain.ballSpawn.position = new Vector3(1f, 2f, 3f);
+        drain.levelCleared = Inactive("Level cleared");
+        drain.gameCompleted = Inactive("Game completed");
+        return drain;
+    }
+
+    [Fact]
+    public void TheDrainTakesBallsAndClearsTheLevelWhenNoBlockIsLeft()
+    {
+        ObjectDestroyer drain = Drain();
+        GameObject block = new GameObject("Block") { tag = "Score" };
+        new GameObject("Block prefab") { tag = "Score", prefab = true };
+        Score.balls = 2;
+        Score.extraBalls = 1;
+
+        drain.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
+        Assert.Equal(new[] { drain.removeBallSound }, drain.audio.played);
+        Assert.Equal(1, Score.balls);
+        GameObject ball = Assert.Single(GameObject.FindGameObjectsWithTag("Ball"));
+        Assert.Equal((1f, 2f, 3f), (ball.transform.position.x, ball.transform.position.y, ball.transform.position.z));
+
+        drain.gameObject.SendMessage("OnCollisionEnter", new Collision(ball));
+        drain.gameObject.SendMessage("OnCollisionEnter", HitBy("ExtraBall"));
+        Assert.Equal((0, 0), (Score.balls, Score.extraBalls));
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Ball"));
+        Assert.Empty(GameObject.FindGameObjectsWithTag("ExtraBall"));
+        Assert.False(drain.levelCleared.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
+
+        drain.gameObject.SendMessage("OnCollisionEnter", new Collision(block));
+        Assert.False(block);
+        Assert.True(drain.levelCleared.activeSelf);
+        Assert.False(drain.gameCompleted.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+    }
+
+    [Fact]
+    public void TheDrainKeepsBallsAtZeroAndCompletesTheGameAtLevelThree()
+    {
+        ObjectDestroyer drain = Drain();
+        Score.balls = 0;
+        Score.level = 3;
+
+        drain.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
+
+        Assert.Equal(0, Score.balls);
+        Assert.Empty(GameObject.FindGameObjectsWithTag("Ball"));
+        Assert.False(drain.levelCleared.activeSelf);
+        Assert.True(drain.gameCompleted.activeSelf);
+        Assert.Equal(0f, Time.timeScale);
+    }
+
+    [Fact]
+    public void TheSpawnerPutsOneOfItsSixBlocksInItsPlace()
+    {
+        Spawner spawner = Make<Spawner>("Spawner");
+        spawner.transform.position = new Vector3(1f, 2f, 3f);
+        spawner.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, 90f));
+        GameObject[] blocks = new GameObject[6];
+        for (int i = 0; i < 6; i++)
+        {
+            blocks[i] = new GameObject("Block " + i) { tag = "Spawned", prefab = true };
+        }
+
+        (spawner.spawn0, spawner.spawn1, spawner.spawn2, spawner.spawn3, spawner.spawn4, spawner.spawn5) = (blocks[0], blocks[1], blocks[2], blocks[3], blocks[4], blocks[5]);
+
+        for (int start = 1; start <= 120; start++)
+        {
+            spawner.gameObject.SendMessage("Start");
+            Assert.Equal(start, GameObject.FindGameObjectsWithTag("Spawned").Length);
+        }
+
+        GameObject[] copies = GameObject.FindGameObjectsWithTag("Spawned");
+        Assert.Equal(6, copies.Select(c => c.name).Distinct().Count());
+        Assert.All(copies, c => Assert.Equal((1f, 2f, 3f, spawner.transform.rotation.z), (c.transform.position.x, c.transform.position.y, c.transform.position.z, c.transform.rotation.z)));
+    }
+
+    [Fact]
+    public void TheBoxSpawnerPutsABoxInTwoCasesOfThree()
+    {
+        BoxSpawn spawner = Make<BoxSpawn>("Box spawner");
+        spawner.box = new GameObject("Box") { tag = "Box", prefab = true };
+
+        for (int start = 0; start < 300; start++)
+        {
+            spawner.gameObject.SendMessage("Start");
+        }
+
+        Assert.InRange(GameObject.FindGameObjectsWithTag("Box").Length, 150, 250);
+    }
+
+    [Fact]
+    public void LightsTurnAboutZObjectsAboutYAndAutoDestructGoes()
+    {
+        Transform lights = Make<RotateLights>("Lights").transform;
+        Transform turning = Make<RotateObject>("Object").transform;
+        GameObject temporary = Make<AutoDestruct>("Temporary").gameObject;
+        Time.unscaledDeltaTime = 0.5f;
+
+        foreach (GameObject gameObject in new[] { lights.gameObject, turning.gameObject, temporary })
+        {
+            gameObject.SendMessage("Update");
+        }
+
+        Assert.Equal(Quaternion.Euler(new Vector3(0f, 0f, 10f)), lights.rotation);
+        Assert.Equal(Quaternion.Euler(new Vector3(0f, 5f, 0f)), turning.rotation);
+        Assert.False(temporary);
+    }
+}
