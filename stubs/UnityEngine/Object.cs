@@ -23,12 +23,13 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Removes a game object from the scene at once.
+        /// Removes a game object from the scene at once; it and its components then test false.
         /// </summary>
         public static void Destroy(Object obj)
         {
             GameObject gameObject = (GameObject)obj;
             gameObject.destroyed = true;
+            gameObject.components.ForEach(c => c.destroyed = true);
             GameObject.scene.Remove(gameObject);
         }
 
