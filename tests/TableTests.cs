@@ -93,20 +93,19 @@ public class TableTests : SceneTest
         return popup.transform;
     }
 
-    private static T Block<T>(Vector3 position) where T : MonoBehaviour, new()
+    private static T Block<T>() where T : MonoBehaviour, new()
     {
         Make<Camera>("Camera").gameObject.tag = "MainCamera";
         T block = Make<T>("Block");
         block.gameObject.tag = "Score";
-        block.transform.position = position;
         block.gameObject.AddComponent<AudioSource>();
         block.gameObject.AddComponent<Rigidbody>().isKinematic = true;
         return block;
     }
 
-    private static Hit HitBlock(Vector3 position)
+    private static Hit HitBlock()
     {
-        Hit hit = Block<Hit>(position);
+        Hit hit = Block<Hit>();
         hit.gameObject.AddComponent<Renderer>();
         hit.ptsPrefab = Popup();
         hit.contactSound1 = new AudioClip();
@@ -126,59 +125,57 @@ public class TableTests : SceneTest
         return (GUIText)popup.GetComponent(typeof(GUIText));
     }
 
-    [Fact]
-    public void ABlockShowsItsConditionScoresEachHitAndFallsAfterTheThird()
+    private static int Shown(Hit hit)
     {
-        Hit hit = HitBlock(new Vector3(2f, -1f, 0f));
-        AudioClip[] sounds = { hit.contactSound1, hit.contactSound2, hit.contactSound3 };
+        hit.gameObject.SendMessage("Update");
+        bool[] shown = { hit.condition1.activeSelf, hit.condition2.activeSelf, hit.condition3.activeSelf };
+        Assert.Single(shown, true);
+        int condition = System.Array.IndexOf(shown, true) + 1;
+        Assert.Equal(blockColors[condition - 1], hit.renderer.material.color);
+        return condition;
+    }
 
-        while (hit.rigidbody.isKinematic)
+    [Fact]
+    public void ABlockStartsAtOneToThreeShowsItScoresEachHitAndFallsAfterTheThird()
+    {
+        Hit hit = HitBlock();
+        AudioClip[] sounds = { hit.contactSound1, hit.contactSound2, hit.contactSound3 };
+        bool[] started = new bool[3];
+        for (int start = 0; start < 60 || Shown(hit) != 1; start++)
         {
-            hit.gameObject.SendMessage("Update");
-            bool[] shown = { hit.condition1.activeSelf, hit.condition2.activeSelf, hit.condition3.activeSelf };
-            Assert.Single(shown, true);
-            int condition = System.Array.IndexOf(shown, true) + 1;
-            Assert.Equal(blockColors[condition - 1], hit.renderer.material.color);
-            int before = Score.currentScore;
+            hit.gameObject.SendMessage("Start");
+            started[Shown(hit) - 1] = true;
+        }
+
+        Assert.Equal(new[] { true, true, true }, started);
+        for (int condition = 1; condition <= 3; condition++)
+        {
+            Assert.Equal(condition, Shown(hit));
+            Assert.True(hit.rigidbody.isKinematic);
+            hit.transform.position = condition == 2 ? new Vector3(-1f, 2f, 0f) : new Vector3(2f, -1f, 0f);
 
             hit.gameObject.SendMessage("OnCollisionEnter", HitBy(condition == 2 ? "ExtraBall" : "Ball"));
 
             Assert.Equal(sounds[condition - 1], hit.audio.played.Last());
-            Assert.Equal(before + 10 * condition, Score.currentScore);
+            Assert.Equal(5 * condition * (condition + 1), Score.currentScore);
             GUIText popup = TakePopup();
             Assert.Equal((10 * condition).ToString(), popup.text);
-            Assert.Equal((0.95f, 0.05f), (popup.transform.position.x, popup.transform.position.y));
-            Assert.True(condition == 3 || hit.rigidbody.isKinematic);
+            Assert.Equal(condition == 2 ? (0.05f, 0.9f) : (0.95f, 0.05f), (popup.transform.position.x, popup.transform.position.y));
         }
 
+        Assert.False(hit.rigidbody.isKinematic);
         Assert.Equal(11, hit.gameObject.layer);
         Assert.Equal((0f, 0f, -100f), (hit.rigidbody.force.x, hit.rigidbody.force.y, hit.rigidbody.force.z));
     }
 
     [Fact]
-    public void ABlockStartsAtEachConditionFromOneToThree()
-    {
-        Hit hit = HitBlock(new Vector3(0.5f, 0.5f, 0f));
-        bool[] seen = new bool[3];
-
-        for (int start = 0; start < 60; start++)
-        {
-            hit.gameObject.SendMessage("Start");
-            hit.gameObject.SendMessage("Update");
-            seen[System.Array.IndexOf(new[] { hit.condition1.activeSelf, hit.condition2.activeSelf, hit.condition3.activeSelf }, true)] = true;
-        }
-
-        Assert.Equal(new[] { true, true, true }, seen);
-    }
-
-    [Fact]
     public void BlocksAndPowerUpsIgnoreWhatIsNotABall()
     {
-        Hit hit = HitBlock(new Vector3(0.5f, 0.5f, 0f));
-        HitExtraBall extraBall = Block<HitExtraBall>(new Vector3(0.5f, 0.5f, 0f));
-        HitMultiBall multiBall = Block<HitMultiBall>(new Vector3(0.5f, 0.5f, 0f));
-        HitScoreMultiplier2x multiplier = Block<HitScoreMultiplier2x>(new Vector3(0.5f, 0.5f, 0f));
-        HitIndestructible indestructible = Block<HitIndestructible>(new Vector3(0.5f, 0.5f, 0f));
+        Hit hit = HitBlock();
+        HitExtraBall extraBall = Block<HitExtraBall>();
+        HitMultiBall multiBall = Block<HitMultiBall>();
+        HitScoreMultiplier2x multiplier = Block<HitScoreMultiplier2x>();
+        HitIndestructible indestructible = Block<HitIndestructible>();
 
         foreach (MonoBehaviour block in new MonoBehaviour[] { hit, extraBall, multiBall, multiplier, indestructible })
         {
@@ -203,7 +200,7 @@ public class TableTests : SceneTest
     [Fact]
     public void TheExtraBallPowerUpGivesABall()
     {
-        HitExtraBall powerUp = Block<HitExtraBall>(new Vector3(0.5f, 0.5f, 0f));
+        HitExtraBall powerUp = Block<HitExtraBall>();
         powerUp.ptsPrefab = Popup();
         powerUp.contactSound = new AudioClip();
 
@@ -216,7 +213,7 @@ public class TableTests : SceneTest
     [Fact]
     public void TheMultiBallPowerUpPutsAnExtraBallOnTheTable()
     {
-        HitMultiBall powerUp = Block<HitMultiBall>(new Vector3(0.5f, 0.5f, 0f));
+        HitMultiBall powerUp = Block<HitMultiBall>();
         powerUp.ptsPrefab = Popup();
         powerUp.contactSound = new AudioClip();
         powerUp.ball = new GameObject("Extra ball") { tag = "ExtraBall", prefab = true };
@@ -235,17 +232,16 @@ public class TableTests : SceneTest
     [Fact]
     public void TheMultiplierPowerUpDoublesLaterBlockScores()
     {
-        HitScoreMultiplier2x powerUp = Block<HitScoreMultiplier2x>(new Vector3(0.5f, 0.5f, 0f));
+        HitScoreMultiplier2x powerUp = Block<HitScoreMultiplier2x>();
         powerUp.ptsPrefab = Popup();
         powerUp.contactSound = new AudioClip();
-        Hit hit = HitBlock(new Vector3(0.5f, 0.5f, 0f));
+        Hit hit = HitBlock();
 
         powerUp.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
         AssertFallen(powerUp, powerUp.contactSound, "SCORE MULTIPLIER X2");
         Assert.Equal((2, 0), (Score.scoreMultiplier, Score.currentScore));
 
-        hit.gameObject.SendMessage("Update");
-        int condition = hit.condition1.activeSelf ? 1 : hit.condition2.activeSelf ? 2 : 3;
+        int condition = Shown(hit);
         hit.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
         Assert.Equal(20 * condition, Score.currentScore);
         Assert.Equal("2x" + 10 * condition, TakePopup().text);
@@ -254,7 +250,7 @@ public class TableTests : SceneTest
     [Fact]
     public void TheIndestructibleBlockOnlySounds()
     {
-        HitIndestructible block = Block<HitIndestructible>(new Vector3(0.5f, 0.5f, 0f));
+        HitIndestructible block = Block<HitIndestructible>();
         block.contactSound1 = new AudioClip();
 
         block.gameObject.SendMessage("OnCollisionEnter", HitBy("Ball"));
