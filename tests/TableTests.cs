@@ -6,15 +6,6 @@ public class TableTests : SceneTest
 {
     private static readonly Color[] blockColors = { new Color(0.25f, 0.95f, 0.25f), new Color(0.25f, 0.75f, 0.25f), new Color(0.25f, 0.55f, 0.25f) };
 
-    private static void Flip(Vector3 pointer, params MonoBehaviour[] flippers)
-    {
-        Input.mousePosition = pointer;
-        foreach (MonoBehaviour flipper in flippers)
-        {
-            flipper.gameObject.SendMessage("Update");
-        }
-    }
-
     private static HingeJoint Flipper<T>(string name) where T : MonoBehaviour, new()
     {
         HingeJoint hinge = Make<HingeJoint>(name);
@@ -24,50 +15,55 @@ public class TableTests : SceneTest
         return hinge;
     }
 
+    private static HingeJoint[] Flippers()
+    {
+        Screen.width = 800;
+        return new[] { Flipper<FlipperLeft>("Left flipper"), Flipper<FlipperRight>("Right flipper") };
+    }
+
+    /// <summary>
+    /// Moves the pointer, updates both flippers and gives their spring targets, left and right.
+    /// </summary>
+    private static (float, float) Flip(float pointerX, HingeJoint[] hinges)
+    {
+        Input.mousePosition = new Vector3(pointerX, 50f, 0f);
+        foreach (HingeJoint hinge in hinges)
+        {
+            hinge.gameObject.SendMessage("Update");
+        }
+
+        return (hinges[0].spring.targetPosition, hinges[1].spring.targetPosition);
+    }
+
     [Fact]
     public void TheFlipperOnThePointersHalfRisesWhileTheButtonIsHeld()
     {
-        Screen.width = 800;
-        HingeJoint left = Flipper<FlipperLeft>("Left flipper");
-        HingeJoint right = Flipper<FlipperRight>("Right flipper");
-        Assert.True(left.useSpring && right.useSpring);
-        MonoBehaviour[] flippers = { left.GetComponent(typeof(FlipperLeft)) as MonoBehaviour, right.GetComponent(typeof(FlipperRight)) as MonoBehaviour };
+        HingeJoint[] hinges = Flippers();
+        Assert.All(hinges, h => Assert.True(h.useSpring));
 
         Input.heldMouseButtons.Add(0);
-        Flip(new Vector3(100f, 50f, 0f), flippers);
-        Assert.Equal((45f, 10f, 1f), (left.spring.targetPosition, left.spring.spring, left.spring.damper));
-        Assert.True(left.useLimits);
-        Assert.Equal((0f, 45f), (left.limits.min, left.limits.max));
-        Assert.Equal(0f, right.spring.targetPosition);
-
-        Flip(new Vector3(700f, 50f, 0f), flippers);
-        Assert.Equal((0f, 45f), (left.spring.targetPosition, right.spring.targetPosition));
+        Assert.Equal((45f, 0f), Flip(100f, hinges));
+        Assert.Equal((0f, 45f), Flip(700f, hinges));
+        Assert.All(hinges, h => Assert.Equal((10f, 1f, true, 0f, 45f), (h.spring.spring, h.spring.damper, h.useLimits, h.limits.min, h.limits.max)));
 
         Input.heldMouseButtons.Clear();
-        Flip(new Vector3(700f, 50f, 0f), flippers);
-        Assert.Equal((0f, 0f), (left.spring.targetPosition, right.spring.targetPosition));
+        Assert.Equal((0f, 0f), Flip(700f, hinges));
     }
 
     [Fact]
     public void FireButtonsWorkFromEitherHalfAndTheMiddleKeepsTheSprings()
     {
-        Screen.width = 800;
-        HingeJoint left = Flipper<FlipperLeft>("Left flipper");
-        HingeJoint right = Flipper<FlipperRight>("Right flipper");
-        MonoBehaviour[] flippers = { left.GetComponent(typeof(FlipperLeft)) as MonoBehaviour, right.GetComponent(typeof(FlipperRight)) as MonoBehaviour };
+        HingeJoint[] hinges = Flippers();
 
         Input.heldButtons.Add("Fire1");
-        Flip(new Vector3(700f, 50f, 0f), flippers);
-        Assert.Equal((45f, 0f), (left.spring.targetPosition, right.spring.targetPosition));
+        Assert.Equal((45f, 0f), Flip(700f, hinges));
 
         Input.heldButtons.Clear();
         Input.heldButtons.Add("Fire2");
-        Flip(new Vector3(100f, 50f, 0f), flippers);
-        Assert.Equal((0f, 45f), (left.spring.targetPosition, right.spring.targetPosition));
+        Assert.Equal((0f, 45f), Flip(100f, hinges));
 
         Input.heldButtons.Clear();
-        Flip(new Vector3(400f, 50f, 0f), flippers);
-        Assert.Equal((0f, 45f), (left.spring.targetPosition, right.spring.targetPosition));
+        Assert.Equal((0f, 45f), Flip(400f, hinges));
     }
 
     [Fact]
