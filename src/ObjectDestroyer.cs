@@ -49,7 +49,7 @@ public class ObjectDestroyer : UnityEngine.MonoBehaviour
 
         // Every colliding object is destroyed, whatever its tag.
         UnityEngine.Object.Destroy((UnityEngine.Object)collision.gameObject);
-        this.StartCoroutine_Auto(this.CheckProgress());
+        this.StartCoroutine(this.CheckProgress());
     }
 
     public System.Collections.IEnumerator CheckProgress()

@@ -224,11 +224,6 @@ namespace UnityEngine
             }
         }
 
-        public void StartCoroutine_Auto(IEnumerator routine)
-        {
-            StartCoroutine(routine);
-        }
-
         public static void print(object message)
         {
             Debug.Log(message);
