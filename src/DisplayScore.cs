@@ -12,9 +12,8 @@ public class DisplayScore : UnityEngine.MonoBehaviour
 
     public void Update()
     {
-        UnityEngine.TextMesh textMesh = (UnityEngine.TextMesh)((UnityEngine.Component)this).GetComponent(typeof(UnityEngine.TextMesh));
+        UnityEngine.TextMesh textMesh = (UnityEngine.TextMesh)this.GetComponent(typeof(UnityEngine.TextMesh));
         // Adding the value to an empty string makes the text. It is rewritten every frame.
-        object obj = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)Score.@currentScore);
-        ((UnityEngine.TextMesh)textMesh).text = (string)obj;
+        textMesh.text = string.Empty + Score.currentScore;
     }
 }

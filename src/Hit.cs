@@ -110,7 +110,7 @@ public class Hit : UnityEngine.MonoBehaviour
 
         if (global::Score.@scoreMultiplier == 2)
         {
-            ((UnityEngine.GUIText)((UnityEngine.Component)transform).guiText).text = Boo.Lang.Runtime.RuntimeServices.op_Addition("2x", ((float)points).ToString());
+            ((UnityEngine.GUIText)((UnityEngine.Component)transform).guiText).text = "2x" + points.ToString();
         }
     }
 }
