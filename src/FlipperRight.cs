@@ -30,7 +30,7 @@ public class FlipperRight : UnityEngine.MonoBehaviour
     /// </summary>
     public void Awake()
     {
-        ((UnityEngine.HingeJoint)((UnityEngine.Component)this).hingeJoint).useSpring = bool.Parse("true");
+        this.hingeJoint.useSpring = true;
     }
 
     public void Update()
@@ -57,7 +57,7 @@ public class FlipperRight : UnityEngine.MonoBehaviour
                 }
 
                 ((UnityEngine.HingeJoint)((UnityEngine.Component)this).hingeJoint).spring = jointSpring;
-                ((UnityEngine.HingeJoint)((UnityEngine.Component)this).hingeJoint).useLimits = bool.Parse("true");
+                this.hingeJoint.useLimits = true;
                 // JointLimits is a struct, so it must be read, changed and assigned back. Editing
                 // the copy alone has no effect.
                 UnityEngine.JointLimits jointLimits = ((UnityEngine.HingeJoint)((UnityEngine.Component)this).hingeJoint).limits;
@@ -82,7 +82,7 @@ public class FlipperRight : UnityEngine.MonoBehaviour
                 }
 
                 ((UnityEngine.HingeJoint)((UnityEngine.Component)this).hingeJoint).spring = jointSpring;
-                ((UnityEngine.HingeJoint)((UnityEngine.Component)this).hingeJoint).useLimits = bool.Parse("true");
+                this.hingeJoint.useLimits = true;
                 UnityEngine.JointLimits jointLimits3 = ((UnityEngine.HingeJoint)((UnityEngine.Component)this).hingeJoint).limits;
                 jointLimits3.min = this.restPosition;
                 ((UnityEngine.HingeJoint)((UnityEngine.Component)this).hingeJoint).limits = jointLimits3;

@@ -88,7 +88,7 @@ public class Hit : UnityEngine.MonoBehaviour
             if (this.condition > 3)
             {
                 ((UnityEngine.Component)this).gameObject.layer = 11;
-                ((UnityEngine.Component)this).rigidbody.isKinematic = bool.Parse("false");
+                this.rigidbody.isKinematic = false;
                 ((UnityEngine.Component)this).rigidbody.AddForce((float)0, (float)0, (float)(-100));
             }
         }

@@ -26,7 +26,7 @@ public class HitExtraBall : UnityEngine.MonoBehaviour
             // The label is fixed, so the points value is not shown.
             this.SpawnPts(10f, (float)vector.x, (float)vector.y);
             ((UnityEngine.Component)this).gameObject.layer = 11;
-            ((UnityEngine.Component)this).rigidbody.isKinematic = bool.Parse("false");
+            this.rigidbody.isKinematic = false;
             ((UnityEngine.Component)this).rigidbody.AddForce((float)0, (float)0, (float)(-100));
             // Adds to the normal ball count. No ball spawns here; ObjectDestroyer spawns the next
             // ball when the current one drains.

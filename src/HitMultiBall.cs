@@ -27,7 +27,7 @@ public class HitMultiBall : UnityEngine.MonoBehaviour
             UnityEngine.Vector3 vector = ((UnityEngine.Camera)UnityEngine.Camera.main).WorldToViewportPoint(((UnityEngine.Component)this).transform.position);
             this.SpawnPts(10f, (float)vector.x, (float)vector.y);
             ((UnityEngine.Component)this).gameObject.layer = 11;
-            ((UnityEngine.Component)this).rigidbody.isKinematic = bool.Parse("false");
+            this.rigidbody.isKinematic = false;
             ((UnityEngine.Component)this).rigidbody.AddForce((float)0, (float)0, (float)(-100));
             // GameFlow ends the game only when both extraBalls and balls reach zero.
             global::Score.@extraBalls = global::Score.@extraBalls + 1;

@@ -26,7 +26,7 @@ public class HitScoreMultiplier2x : UnityEngine.MonoBehaviour
             UnityEngine.Vector3 vector = ((UnityEngine.Camera)UnityEngine.Camera.main).WorldToViewportPoint(((UnityEngine.Component)this).transform.position);
             this.SpawnPts(10f, (float)vector.x, (float)vector.y);
             ((UnityEngine.Component)this).gameObject.layer = 11;
-            ((UnityEngine.Component)this).rigidbody.isKinematic = bool.Parse("false");
+            this.rigidbody.isKinematic = false;
             ((UnityEngine.Component)this).rigidbody.AddForce((float)0, (float)0, (float)(-100));
             // Stays at 2 until Continue, Play or PlayAgain resets it to 1. Hit's popup only labels
             // multipliers of 1 and 2.

@@ -6,7 +6,7 @@ public class MusicToggle : UnityEngine.MonoBehaviour
     public bool play;
     public MusicToggle()
     {
-        this.play = bool.Parse("true");
+        this.play = true;
     }
 
     public void Start()
