@@ -9,10 +9,10 @@ public class GameMusic : UnityEngine.MonoBehaviour
     public void Awake()
     {
         // Removing the menu track leaves one music object. The lookup is by object name.
-        UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("MenuMusic");
-        if ((UnityEngine.Object)gameObject)
+        UnityEngine.GameObject menuMusic = UnityEngine.GameObject.Find("MenuMusic");
+        if (menuMusic)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+            UnityEngine.Object.Destroy(menuMusic);
         }
 
         // Keeps the game music playing across scene loads.

@@ -24,10 +24,10 @@ public class HighscoresButton : UnityEngine.MonoBehaviour
             base.audio.PlayOneShot((UnityEngine.AudioClip)buttonSound);
             ((UnityEngine.GameObject)this.Highscores).SetActive(true);
             // Destroys the menu music object if one exists. A missing object is skipped.
-            UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("MenuMusic");
-            if ((UnityEngine.Object)gameObject)
+            UnityEngine.GameObject menuMusic = UnityEngine.GameObject.Find("MenuMusic");
+            if (menuMusic)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+                UnityEngine.Object.Destroy(menuMusic);
             }
         }
     }

@@ -9,10 +9,10 @@ public class MenuMusic : UnityEngine.MonoBehaviour
     public void Awake()
     {
         // Removing the game track leaves one music object. The lookup is by object name.
-        UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("GameMusic");
-        if ((UnityEngine.Object)gameObject)
+        UnityEngine.GameObject gameMusic = UnityEngine.GameObject.Find("GameMusic");
+        if (gameMusic)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+            UnityEngine.Object.Destroy(gameMusic);
         }
 
         // Keeps the menu music playing across scene loads.

@@ -27,10 +27,10 @@ public class PlayAgain : UnityEngine.MonoBehaviour
             global::Score.@scoreMultiplier = (int)1;
             UnityEngine.Time.timeScale = 1f;
             // Destroys the menu music object if one exists. A missing object is skipped.
-            UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find("MenuMusic");
-            if ((UnityEngine.Object)gameObject)
+            UnityEngine.GameObject menuMusic = UnityEngine.GameObject.Find("MenuMusic");
+            if (menuMusic)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+                UnityEngine.Object.Destroy(menuMusic);
             }
         }
     }
