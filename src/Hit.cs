@@ -101,16 +101,16 @@ public class Hit : UnityEngine.MonoBehaviour
         y = UnityEngine.Mathf.Clamp((float)y, (float)0.05f, (float)0.9f);
         // The GUIText reads its transform position as viewport coordinates, so the clamped 0..1
         // values are used directly.
-        UnityEngine.Transform transform = (UnityEngine.Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.Transform)this.@ptsPrefab, new UnityEngine.Vector3((float)x, (float)y, (float)0), UnityEngine.Quaternion.identity);
+        UnityEngine.Transform popup = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.ptsPrefab, new UnityEngine.Vector3(x, y, 0), UnityEngine.Quaternion.identity);
         // With any multiplier other than 1 or 2, the prefab's own text stays.
         if (global::Score.@scoreMultiplier == 1)
         {
-            ((UnityEngine.GUIText)((UnityEngine.Component)transform).guiText).text = ((float)points).ToString();
+            popup.guiText.text = points.ToString();
         }
 
         if (global::Score.@scoreMultiplier == 2)
         {
-            ((UnityEngine.GUIText)((UnityEngine.Component)transform).guiText).text = "2x" + points.ToString();
+            popup.guiText.text = "2x" + points.ToString();
         }
     }
 }

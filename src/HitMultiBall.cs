@@ -33,7 +33,7 @@ public class HitMultiBall : UnityEngine.MonoBehaviour
             global::Score.@extraBalls = global::Score.@extraBalls + 1;
             // The prefab needs the ExtraBall tag so that draining it lowers extraBalls. Without it
             // the counter never returns to zero.
-            UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.GameObject)this.@ball, ((UnityEngine.Component)((UnityEngine.Transform)this.@ballSpawn)).transform.position, ((UnityEngine.Component)((UnityEngine.Transform)this.@ballSpawn)).transform.rotation);
+            UnityEngine.Object.Instantiate(this.ball, this.ballSpawn.position, this.ballSpawn.rotation);
         }
     }
 
@@ -41,7 +41,7 @@ public class HitMultiBall : UnityEngine.MonoBehaviour
     {
         x = UnityEngine.Mathf.Clamp((float)x, (float)0.05f, (float)0.95f);
         y = UnityEngine.Mathf.Clamp((float)y, (float)0.05f, (float)0.9f);
-        UnityEngine.Transform transform = (UnityEngine.Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.Transform)this.@ptsPrefab, new UnityEngine.Vector3((float)x, (float)y, (float)0), UnityEngine.Quaternion.identity);
-        ((UnityEngine.GUIText)((UnityEngine.Component)transform).guiText).text = "MULTIBALL!";
+        UnityEngine.Transform popup = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.ptsPrefab, new UnityEngine.Vector3(x, y, 0), UnityEngine.Quaternion.identity);
+        popup.guiText.text = "MULTIBALL!";
     }
 }

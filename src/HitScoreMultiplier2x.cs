@@ -38,7 +38,7 @@ public class HitScoreMultiplier2x : UnityEngine.MonoBehaviour
     {
         x = UnityEngine.Mathf.Clamp((float)x, (float)0.05f, (float)0.95f);
         y = UnityEngine.Mathf.Clamp((float)y, (float)0.05f, (float)0.9f);
-        UnityEngine.Transform transform = (UnityEngine.Transform)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.Transform)this.@ptsPrefab, new UnityEngine.Vector3((float)x, (float)y, (float)0), UnityEngine.Quaternion.identity);
-        ((UnityEngine.GUIText)((UnityEngine.Component)transform).guiText).text = "SCORE MULTIPLIER X2";
+        UnityEngine.Transform popup = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.ptsPrefab, new UnityEngine.Vector3(x, y, 0), UnityEngine.Quaternion.identity);
+        popup.guiText.text = "SCORE MULTIPLIER X2";
     }
 }
