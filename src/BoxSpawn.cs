@@ -15,7 +15,7 @@ public class BoxSpawn : UnityEngine.MonoBehaviour
         this.randomSpawn = UnityEngine.Random.Range(0, 3);
         if (this.randomSpawn > 0)
         {
-            UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.GameObject)this.@box, ((UnityEngine.Component)this).transform.position, ((UnityEngine.Component)this).transform.rotation);
+            UnityEngine.Object.Instantiate(this.box, this.transform.position, this.transform.rotation);
         }
     }
 

@@ -33,7 +33,7 @@ public class ObjectDestroyer : UnityEngine.MonoBehaviour
 
             if (global::Score.@balls > 0)
             {
-                UnityEngine.GameObject gameObject = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)(UnityEngine.GameObject)this.@ball, ((UnityEngine.Component)((UnityEngine.Transform)this.@ballSpawn)).transform.position, ((UnityEngine.Component)((UnityEngine.Transform)this.@ballSpawn)).transform.rotation);
+                UnityEngine.Object.Instantiate(this.ball, this.ballSpawn.position, this.ballSpawn.rotation);
             }
         }
 
