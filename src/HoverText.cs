@@ -26,10 +26,10 @@ public class HoverText : UnityEngine.MonoBehaviour
         {
             // Rises 0.05 viewport units per second, which is about 0.075 over its life. With
             // timeScale 0, deltaTime is 0 and the popup stays still.
-            float num = (float)((UnityEngine.Component)this).transform.position.y + (float)((float)((float)this.scroll * UnityEngine.Time.deltaTime));
-            UnityEngine.Vector3 vector = (UnityEngine.Vector3)((UnityEngine.Component)this).transform.position;
-            vector.y = num;
-            ((UnityEngine.Component)this).transform.position = vector;
+            float risenY = this.transform.position.y + this.scroll * UnityEngine.Time.deltaTime;
+            UnityEngine.Vector3 position = this.transform.position;
+            position.y = risenY;
+            this.transform.position = position;
             this.alpha = (float)((float)this.alpha - ((float)(UnityEngine.Time.deltaTime / (float)this.duration)));
             UnityEngine.Color fadedColor = (UnityEngine.Color)((UnityEngine.Material)((UnityEngine.Component)this).guiText.material).color;
             fadedColor.a = this.alpha;
