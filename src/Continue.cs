@@ -20,11 +20,11 @@ public class Continue : UnityEngine.MonoBehaviour
         if (((UnityEngine.Object)this).@name == "Next level")
         {
             // The level number is also the scene build index, so level N must be scene N.
-            global::Score.@level = global::Score.@level + 1;
-            UnityEngine.Application.LoadLevel((int)Score.@level);
-            global::Score.@scoreMultiplier = 1;
-            global::Score.@extraBalls = 0;
-            UnityEngine.Time.timeScale = (float)1;
+            Score.level = Score.level + 1;
+            UnityEngine.Application.LoadLevel(Score.level);
+            Score.scoreMultiplier = 1;
+            Score.extraBalls = 0;
+            UnityEngine.Time.timeScale = 1f;
         }
     }
 }

@@ -15,9 +15,9 @@ public class GameFlow : UnityEngine.MonoBehaviour
     {
         // The game ends only when both normal and extra balls are used up. A timeScale of 0
         // freezes physics and the scaled timers.
-        if (global::Score.@balls <= 0)
+        if (Score.balls <= 0)
         {
-            if (global::Score.@extraBalls <= 0)
+            if (Score.extraBalls <= 0)
             {
                 UnityEngine.Time.timeScale = 0f;
                 ((UnityEngine.GameObject)this.gameOver).SetActive(true);
@@ -25,9 +25,9 @@ public class GameFlow : UnityEngine.MonoBehaviour
         }
 
         // The high score follows the running score every frame.
-        if (global::Score.@currentScore > global::Score.@highScore)
+        if (Score.currentScore > Score.highScore)
         {
-            global::Score.@highScore = global::Score.@currentScore;
+            Score.highScore = Score.currentScore;
         }
     }
 }

@@ -81,7 +81,7 @@ public class Hit : UnityEngine.MonoBehaviour
             this.SpawnPts((float)((int)10 * this.condition), (float)vector.x, (float)vector.y);
             // Points are 10 × condition × multiplier. For example, condition 2 with 2x adds 40,
             // while the popup shows "2x20".
-            global::Score.@currentScore = global::Score.@currentScore + (int)((int)((global::Score.@scoreMultiplier * 10) * this.condition));
+            Score.currentScore = Score.currentScore + Score.scoreMultiplier * 10 * this.condition;
             this.condition++;
             // After the third hit the block moves to layer 11, becomes a physics body and is
             // pushed along -Z.
@@ -103,12 +103,12 @@ public class Hit : UnityEngine.MonoBehaviour
         // values are used directly.
         UnityEngine.Transform popup = (UnityEngine.Transform)UnityEngine.Object.Instantiate(this.ptsPrefab, new UnityEngine.Vector3(x, y, 0), UnityEngine.Quaternion.identity);
         // With any multiplier other than 1 or 2, the prefab's own text stays.
-        if (global::Score.@scoreMultiplier == 1)
+        if (Score.scoreMultiplier == 1)
         {
             popup.guiText.text = points.ToString();
         }
 
-        if (global::Score.@scoreMultiplier == 2)
+        if (Score.scoreMultiplier == 2)
         {
             popup.guiText.text = "2x" + points.ToString();
         }

@@ -30,7 +30,7 @@ public class HitExtraBall : UnityEngine.MonoBehaviour
             ((UnityEngine.Component)this).rigidbody.AddForce((float)0, (float)0, (float)(-100));
             // Adds to the normal ball count. No ball spawns here; ObjectDestroyer spawns the next
             // ball when the current one drains.
-            global::Score.@balls = global::Score.@balls + 1;
+            Score.balls = Score.balls + 1;
         }
     }
 

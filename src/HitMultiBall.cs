@@ -30,7 +30,7 @@ public class HitMultiBall : UnityEngine.MonoBehaviour
             this.rigidbody.isKinematic = false;
             ((UnityEngine.Component)this).rigidbody.AddForce((float)0, (float)0, (float)(-100));
             // GameFlow ends the game only when both extraBalls and balls reach zero.
-            global::Score.@extraBalls = global::Score.@extraBalls + 1;
+            Score.extraBalls = Score.extraBalls + 1;
             // The prefab needs the ExtraBall tag so that draining it lowers extraBalls. Without it
             // the counter never returns to zero.
             UnityEngine.Object.Instantiate(this.ball, this.ballSpawn.position, this.ballSpawn.rotation);

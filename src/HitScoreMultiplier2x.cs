@@ -30,7 +30,7 @@ public class HitScoreMultiplier2x : UnityEngine.MonoBehaviour
             ((UnityEngine.Component)this).rigidbody.AddForce((float)0, (float)0, (float)(-100));
             // Stays at 2 until Continue, Play or PlayAgain resets it to 1. Hit's popup only labels
             // multipliers of 1 and 2.
-            global::Score.@scoreMultiplier = (int)2;
+            Score.scoreMultiplier = 2;
         }
     }
 

@@ -26,12 +26,12 @@ public class ObjectDestroyer : UnityEngine.MonoBehaviour
         {
             base.audio.PlayOneShot((UnityEngine.AudioClip)removeBallSound);
             // This guard keeps the count from going below zero.
-            if (global::Score.@balls >= 1)
+            if (Score.balls >= 1)
             {
-                global::Score.@balls = global::Score.@balls - 1;
+                Score.balls = Score.balls - 1;
             }
 
-            if (global::Score.@balls > 0)
+            if (Score.balls > 0)
             {
                 UnityEngine.Object.Instantiate(this.ball, this.ballSpawn.position, this.ballSpawn.rotation);
             }
@@ -41,9 +41,9 @@ public class ObjectDestroyer : UnityEngine.MonoBehaviour
         if (((UnityEngine.GameObject)collision.gameObject).tag == "ExtraBall")
         {
             base.audio.PlayOneShot((UnityEngine.AudioClip)removeBallSound);
-            if (global::Score.@extraBalls >= 1)
+            if (Score.extraBalls >= 1)
             {
-                global::Score.@extraBalls = global::Score.@extraBalls - 1;
+                Score.extraBalls = Score.extraBalls - 1;
             }
         }
 
@@ -66,7 +66,7 @@ public class ObjectDestroyer : UnityEngine.MonoBehaviour
             ((UnityEngine.GameObject)this.@levelCleared).SetActive(true);
             UnityEngine.Time.timeScale = 0f;
             // At level 3 the completed screen replaces the cleared one.
-            if (global::Score.@level == 3)
+            if (Score.level == 3)
             {
                 ((UnityEngine.GameObject)this.@levelCleared).SetActive(false);
                 ((UnityEngine.GameObject)this.gameCompleted).SetActive(true);

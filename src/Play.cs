@@ -22,13 +22,13 @@ public class Play : UnityEngine.MonoBehaviour
             base.audio.PlayOneShot((UnityEngine.AudioClip)buttonSound);
             // LoadLevel takes effect at the end of the frame, so the resets below apply before the
             // new scene runs.
-            UnityEngine.Application.LoadLevel((int)1);
+            UnityEngine.Application.LoadLevel(1);
             // Starts level 1 with three balls, no extras, zero score and the multiplier at 1.
-            global::Score.@level = (int)1;
-            global::Score.@balls = (int)3;
-            global::Score.@extraBalls = (int)0;
-            global::Score.@currentScore = (int)0;
-            global::Score.@scoreMultiplier = (int)1;
+            Score.level = 1;
+            Score.balls = 3;
+            Score.extraBalls = 0;
+            Score.currentScore = 0;
+            Score.scoreMultiplier = 1;
             UnityEngine.Time.timeScale = 1f;
         }
     }

@@ -19,12 +19,12 @@ public class PlayAgain : UnityEngine.MonoBehaviour
         if (((UnityEngine.Object)this).@name == "Play again")
         {
             // Scene 0 and level 0 go together. The static state is reset as in Play.
-            UnityEngine.Application.LoadLevel((int)0);
-            global::Score.@level = (int)0;
-            global::Score.@balls = (int)3;
-            global::Score.@extraBalls = (int)0;
-            global::Score.@currentScore = (int)0;
-            global::Score.@scoreMultiplier = (int)1;
+            UnityEngine.Application.LoadLevel(0);
+            Score.level = 0;
+            Score.balls = 3;
+            Score.extraBalls = 0;
+            Score.currentScore = 0;
+            Score.scoreMultiplier = 1;
             UnityEngine.Time.timeScale = 1f;
             // Destroys the menu music object if one exists. A missing object is skipped.
             UnityEngine.GameObject menuMusic = UnityEngine.GameObject.Find("MenuMusic");
