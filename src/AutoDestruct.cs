@@ -15,6 +15,6 @@ public class AutoDestruct : UnityEngine.MonoBehaviour
     /// </summary>
     public void Update()
     {
-        UnityEngine.Object.Destroy((UnityEngine.Object)base.@gameObject, 0.1f);
+        UnityEngine.Object.Destroy(base.gameObject, 0.1f);
     }
 }

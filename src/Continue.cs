@@ -17,7 +17,7 @@ public class Continue : UnityEngine.MonoBehaviour
     public void OnMouseDown()
     {
         // Acts only while this object is named "Next level".
-        if (((UnityEngine.Object)this).@name == "Next level")
+        if (this.name == "Next level")
         {
             // The level number is also the scene build index, so level N must be scene N.
             Score.level = Score.level + 1;

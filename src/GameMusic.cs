@@ -16,6 +16,6 @@ public class GameMusic : UnityEngine.MonoBehaviour
         }
 
         // Keeps the game music playing across scene loads.
-        UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)base.@gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
     }
 }

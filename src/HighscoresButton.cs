@@ -19,7 +19,7 @@ public class HighscoresButton : UnityEngine.MonoBehaviour
     public void OnMouseDown()
     {
         // Acts only while this object is named Highscores, and it needs an AudioSource.
-        if (((UnityEngine.Object)this).@name == "Highscores")
+        if (this.name == "Highscores")
         {
             base.audio.PlayOneShot((UnityEngine.AudioClip)buttonSound);
             ((UnityEngine.GameObject)this.Highscores).SetActive(true);

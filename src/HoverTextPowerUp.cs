@@ -38,7 +38,7 @@ public class HoverTextPowerUp : UnityEngine.MonoBehaviour
         else
         {
             // The popup destroys itself once fully faded.
-            UnityEngine.Object.Destroy((UnityEngine.Object)base.@gameObject);
+            UnityEngine.Object.Destroy(base.gameObject);
         }
     }
 }

@@ -16,6 +16,6 @@ public class MenuMusic : UnityEngine.MonoBehaviour
         }
 
         // Keeps the menu music playing across scene loads.
-        UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)base.@gameObject);
+        UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
     }
 }

@@ -19,7 +19,7 @@ public class MusicToggle : UnityEngine.MonoBehaviour
 
     public void OnMouseDown()
     {
-        if (((UnityEngine.Object)this).@name == "Music")
+        if (this.name == "Music")
         {
             ((UnityEngine.GameObject)this.music).SetActive((bool)this.play);
             // The flag is applied before it flips. Starting from true, the clicks set on, off, on

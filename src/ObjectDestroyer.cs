@@ -63,13 +63,13 @@ public class ObjectDestroyer : UnityEngine.MonoBehaviour
         if (objects.Length < 1)
         {
             UnityEngine.Debug.Log((object)"LEVEL CLEARED");
-            ((UnityEngine.GameObject)this.@levelCleared).SetActive(true);
+            this.levelCleared.SetActive(true);
             UnityEngine.Time.timeScale = 0f;
             // At level 3 the completed screen replaces the cleared one.
             if (Score.level == 3)
             {
-                ((UnityEngine.GameObject)this.@levelCleared).SetActive(false);
-                ((UnityEngine.GameObject)this.gameCompleted).SetActive(true);
+                this.levelCleared.SetActive(false);
+                this.gameCompleted.SetActive(true);
                 UnityEngine.Time.timeScale = 0f;
             }
         }

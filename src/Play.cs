@@ -17,7 +17,7 @@ public class Play : UnityEngine.MonoBehaviour
 
     public void OnMouseDown()
     {
-        if (((UnityEngine.Object)this).@name == "Play")
+        if (this.name == "Play")
         {
             base.audio.PlayOneShot((UnityEngine.AudioClip)buttonSound);
             // LoadLevel takes effect at the end of the frame, so the resets below apply before the

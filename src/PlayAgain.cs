@@ -16,7 +16,7 @@ public class PlayAgain : UnityEngine.MonoBehaviour
 
     public void OnMouseDown()
     {
-        if (((UnityEngine.Object)this).@name == "Play again")
+        if (this.name == "Play again")
         {
             // Scene 0 and level 0 go together. The static state is reset as in Play.
             UnityEngine.Application.LoadLevel(0);
